@@ -27,6 +27,7 @@ public static class Program
 	public static void Run(string command)
 	{
 		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		GameObject weapon = GameObject.FindGameObjectWithTag("WeaponManager");
 		float[] numbers = Array.ConvertAll(words, w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN);
 		if (words.Length == 2 && words[0] == "tap")
 		{
@@ -40,11 +41,10 @@ public static class Program
 		{
 			for (int i = 0; i < Math.Max(1, Math.Round(numbers[1] / Engine.step)); i++) Frame();
 		}
-		else if (words.Length == 4 && words[0] == "aim" && GameObject.FindGameObjectWithTag("WeaponManager") != null
+		else if (words.Length == 4 && words[0] == "aim" && weapon != null
 			&& !float.IsNaN(numbers[1] + numbers[2] + numbers[3]))
 		{
-			Transform target = new Transform { position = new Vector3(numbers[1], numbers[2], numbers[3]) };
-			GameObject.FindGameObjectWithTag("WeaponManager").transform.LookAt(target);
+			weapon.transform.LookAt(new Transform { position = new Vector3(numbers[1], numbers[2], numbers[3]) });
 			Frame();
 		}
 		else
