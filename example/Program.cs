@@ -27,7 +27,6 @@ public static class Program
 	public static void Run(string command)
 	{
 		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		GameObject weapon = GameObject.FindGameObjectWithTag("WeaponManager");
 		float[] numbers = Array.ConvertAll(words, w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : float.NaN);
 		if (words.Length == 2 && words[0] == "tap")
 		{
@@ -41,8 +40,8 @@ public static class Program
 		{
 			for (int i = 0; i < Math.Max(1, Math.Round(numbers[1] / Engine.step)); i++) Frame();
 		}
-		else if (words.Length == 4 && words[0] == "aim" && weapon != null
-			&& !float.IsNaN(numbers[1] + numbers[2] + numbers[3]))
+		else if (words.Length == 4 && words[0] == "aim" && !float.IsNaN(numbers[1] + numbers[2] + numbers[3])
+			&& GameObject.FindGameObjectWithTag("WeaponManager") is GameObject weapon)
 		{
 			weapon.transform.LookAt(new Transform { position = new Vector3(numbers[1], numbers[2], numbers[3]) });
 			Frame();
@@ -80,9 +79,12 @@ public static class Program
 		foreach (GameObject g in Engine.Active())
 		{
 			string line = "  " + g.name + " " + g.transform.position;
-			if (g.GetComponent<UILabel>() != null) line += " \"" + g.GetComponent<UILabel>().text + "\"";
-			if (g.GetComponent<Animation>()?.playing != null) line += " playing " + g.GetComponent<Animation>().playing;
-			if (g.GetComponent<Camera>() != null) line += " rect " + g.GetComponent<Camera>().rect + " fov " + g.GetComponent<Camera>().fieldOfView;
+			UILabel label = g.GetComponent<UILabel>();
+			Animation animation = g.GetComponent<Animation>();
+			Camera camera = g.GetComponent<Camera>();
+			if (label != null) line += " \"" + label.text + "\"";
+			if (animation?.playing != null) line += " playing " + animation.playing;
+			if (camera != null) line += " rect " + camera.rect + " fov " + camera.fieldOfView;
 			if (g.GetComponent<AudioSource>()?.enabled == false) line += " muted";
 			Console.WriteLine(line);
 		}

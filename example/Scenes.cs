@@ -57,9 +57,9 @@ public static class Scenes
 		quit.quitUI = quitUI;
 	}
 
-	static void Buttons(params string[] names)
+	static ButtonClick[] Buttons(params string[] names)
 	{
-		foreach (string name in names) Make(name).AddComponent<ButtonClick>();
+		return names.Select(n => Make(n).AddComponent<ButtonClick>()).ToArray();
 	}
 
 	static void Missions()
@@ -67,8 +67,7 @@ public static class Scenes
 		Make("GeneralScript").AddComponent<GeneralScript>();
 		GameObject[] titles = { Make("NorthTitle", active: false), Make("SouthTitle", active: false), Make("WestTitle") };
 		GameObject[] labels = { Make("NorthLabel", active: false), Make("SouthLabel", active: false), Make("WestLabel") };
-		Buttons("NorthButton", "SouthButton", "WestButton", "StartButton");
-		foreach (ButtonClick b in Engine.scene.Select(g => g.GetComponent<ButtonClick>()).Where(b => b != null))
+		foreach (ButtonClick b in Buttons("NorthButton", "SouthButton", "WestButton", "StartButton"))
 		{
 			(b.titleImage1, b.titleImage2, b.titleImage3) = (titles[0], titles[1], titles[2]);
 			(b.label1, b.label2, b.label3) = (labels[0], labels[1], labels[2]);

@@ -400,7 +400,7 @@ namespace UnityEngine
 			{
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
 				{
-					if (b.started && b.enabled && g.activeInHierarchy && scene.Contains(g)) Call(b, methodName, null);
+					if (b.started && b.enabled && g.activeInHierarchy) Call(b, methodName, null);
 				}
 			}
 		}
