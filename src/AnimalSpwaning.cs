@@ -37,7 +37,7 @@ public class AnimalSpwaning : MonoBehaviour {
         }
         for (int i = 0; i < spwanPoints.Length; i++)
         {
-            GameObject killAnimal = (GameObject)Instantiate(animal, spwanPoints[i].transform.position, Quaternion.Euler(animalDirections[UnityEngine.Random.Range(0, 3)]));
+            Instantiate(animal, spwanPoints[i].transform.position, Quaternion.Euler(animalDirections[UnityEngine.Random.Range(0, 3)]));
             
         }
 	}
