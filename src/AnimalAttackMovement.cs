@@ -6,7 +6,6 @@ public class AnimalAttackMovement : MonoBehaviour {
 	public bool endPointDistanceCheck = false;
 	public AnimalSpwaning asScript; 
 	public GameObject player; 
-	private int tempValue;
 	public int runSpeed; 
 	public float endPointDistance; 
 	public GamePlay gpScript;
@@ -62,8 +61,7 @@ public class AnimalAttackMovement : MonoBehaviour {
 		if (deadCheck == false && col.gameObject.tag == "Bullet")
 		{
 			// Integer Range excludes 11, giving 0–10; values 0–5 kill, 6 chances in 11.
-			tempValue = Random.Range(0,11); 
-			if (tempValue <= 5)
+			if (Random.Range(0,11) <= 5)
 			{
 				print ("hit");
 				gpScript.killed = gpScript.killed + 1; 

@@ -16,7 +16,6 @@ public class AnimalMovement : MonoBehaviour {
 	public AnimalSpwaning asScript; 
 	public GameObject player; 
 	public bool deadCheck = false; 
-	private int tempValue;
 	public int walkSpeed; 
 	public int runSpeed;
 	public GamePlay gpScript;
@@ -46,8 +45,7 @@ public class AnimalMovement : MonoBehaviour {
 			animation.Play("run"); 
 			transform.Translate(0, 0, runSpeed * Time.deltaTime);
 			
-			int tempValue = Random.Range(0,5);
-			if (tempValue <= 9)
+			if (Random.Range(0,5) <= 9)
 			{
 				transform.LookAt(player.transform);
 				
@@ -124,8 +122,7 @@ public class AnimalMovement : MonoBehaviour {
 		{
 			// Values 0–5 of 0–10 kill, 6 chances in 11; a miss sets runCheck and the animal
 			// charges.
-			tempValue = Random.Range(0,11); 
-			if (tempValue <= 5)
+			if (Random.Range(0,11) <= 5)
 			{
 				print ("hit");
 				gpScript.killed = gpScript.killed + 1;

@@ -14,8 +14,6 @@ public class ForestAnimalMovement : MonoBehaviour {
     public GameObject player;
     public float speed;
 
-    private int tempValue;
-
     public AnimalSpwaning asScript;
     public GamePlay gpScript;
 
@@ -61,8 +59,7 @@ public class ForestAnimalMovement : MonoBehaviour {
         {
             if (!deadCheck)
             {
-                tempValue = Random.Range(0, 11);
-                if (tempValue <= 5)
+                if (Random.Range(0, 11) <= 5)
                 {
                     print("hit");
 
